@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Background that eases toward the target each physics step.
+/// </summary>
+public class backgr : MonoBehaviour
+{
+
+    public Transform target;
+    private float smooth = 1.0f;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void FixedUpdate()
+    {
+
+        // The offset is subtracted every step, so it stays relative to the eased position.
+        transform.position = Vector3.Lerp(transform.position, target.position, smooth * Time.deltaTime) - new Vector3(0, 0.2f, 0.1f);
+
+    }
+}
