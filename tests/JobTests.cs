@@ -324,7 +324,7 @@ public class JobTests
         Assert.Equal(0, DeathSounds(orcboss));
 
         menu.sound();
-        hero.GetComponent<player>().dedenemy();
+        hero.dedenemy();
         Assert.Equal(1, hero.GetComponent<AudioSource>().plays);
     }
 }
