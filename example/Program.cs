@@ -86,7 +86,8 @@ Frames(5.1f);
 Console.WriteLine($"   5 s later orc2 is in the scene: {GameObject.Find("orc2") != null}");
 
 Engine.Frame();
-Console.WriteLine("5. bars drawn: " + string.Join(", ", GUI.boxes.Select(b => $"width {b.width} at y {b.y}")));
+Console.WriteLine("5. bars drawn: " + string.Join(", ", GUI.boxes.Select(b => $"width {b.width} at y {b.y}"))
+    + $"; bar textures not destroyed: {Texture2D.live}");
 
 menu.sound();
 Engine.Touch(shot.gameObject, enemy.gameObject);

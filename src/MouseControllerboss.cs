@@ -127,7 +127,8 @@ public class MouseControllerboss : MonoBehaviour {
     void OnGUI()
     {
 
-        // A new 1x1 texture is made on every OnGUI call, which can run several times a frame.
+        // A new 1x1 texture is made on every OnGUI call, which can run several times a frame, and
+        // destroyed once the bar is drawn.
         Texture2D backgroundTexture = new Texture2D(1, 1);
         GUIStyle backgroundStyle = new GUIStyle();
 
@@ -143,6 +144,7 @@ public class MouseControllerboss : MonoBehaviour {
 
         // Bar width shrinks as bossattack grows: 0 damage shows 100 pixels, 75 shows 25.
         GUI.Box(new Rect(screenPosition.x - 50, screenPosition.y - 12, 100-bossattack, 5), GUIContent.none, backgroundStyle); // Change the sizes as needed
+        Destroy(backgroundTexture);
 
 
     }

@@ -113,7 +113,7 @@ public class MouseControllerorc : MonoBehaviour {
 
 
             playsndorc++;
-            if (playsndorc == 1)
+            if (playsndorc == 1 && !gamehandler.issound)
             {
                 dedorc.PlayOneShot(added);
                 dedorc.Play();
@@ -148,6 +148,7 @@ public class MouseControllerorc : MonoBehaviour {
         // Width 120 minus damage: after 50 damage the bar is 70 pixels; at 120 or more it is zero
         // or negative.
         GUI.Box(new Rect(screenPosition.x - 50, screenPosition.y - 12, 120 - orcattk, 5), GUIContent.none, backgroundStyle); // Change the sizes as needed
+        Destroy(backgroundTexture);
 
 
     }
@@ -177,8 +178,10 @@ public class MouseControllerorc : MonoBehaviour {
 
             if (player.heart <= 0)
             {
-                 // Unlike the death sound path, this plays regardless of gamehandler.issound.
-                 GetComponent<AudioSource>().Play();
+                if (!gamehandler.issound)
+                {
+                    GetComponent<AudioSource>().Play();
+                }
                 other.gameObject.GetComponent<Renderer>().enabled = false;
                 other.gameObject.GetComponent<SpriteRenderer>().enabled = false;
                 other.gameObject.GetComponent<Collider2D>().enabled = false;

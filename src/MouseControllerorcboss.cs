@@ -139,6 +139,7 @@ public class MouseControllerorcboss : MonoBehaviour {
 
         // 120 pixel bar shrinking with damage.
         GUI.Box(new Rect(screenPosition.x - 50, screenPosition.y - 12, 120 - orcattk, 5), GUIContent.none, backgroundStyle); // Change the sizes as needed
+        Destroy(backgroundTexture);
 
 
     }
@@ -168,7 +169,10 @@ public class MouseControllerorcboss : MonoBehaviour {
 
             if (player.heart <= 0)
             {
-                 GetComponent<AudioSource>().Play();
+                if (!gamehandler.issound)
+                {
+                    GetComponent<AudioSource>().Play();
+                }
                 other.gameObject.GetComponent<Renderer>().enabled = false;
                 other.gameObject.GetComponent<SpriteRenderer>().enabled = false;
                 other.gameObject.GetComponent<Collider2D>().enabled = false;
@@ -201,8 +205,10 @@ public class MouseControllerorcboss : MonoBehaviour {
                         dedorc.PlayOneShot(added);
                         dedorc.Play();
                     }
-                    // Frees the girl; the same flag is read by MouseControllergirl.
+                    // Frees the girl; the same flag is read by MouseControllergirl. The sound is
+                    // counted as played so that Update does not play it again.
                     cage.isdedorc = true;
+                    playsndorc = 1;
                     GetComponent<Animator>().SetBool("dedkadoo", true);
                     // Destroyed 5 seconds later so the death animation can finish.
                     Destroy(gameObject, 5f);

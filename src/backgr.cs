@@ -18,8 +18,8 @@ public class backgr : MonoBehaviour
     void FixedUpdate()
     {
 
-        // The offset is subtracted every step, so it stays relative to the eased position.
-        transform.position = Vector3.Lerp(transform.position, target.position, smooth * Time.deltaTime) - new Vector3(0, 0.2f, 0.1f);
+        // Eases toward the target less the offset, so the offset is kept and does not build up.
+        transform.position = Vector3.Lerp(transform.position, target.position - new Vector3(0, 0.2f, 0.1f), smooth * Time.deltaTime);
 
     }
 }

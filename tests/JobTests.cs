@@ -232,7 +232,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Health_bars_are_drawn_above_each_enemy_as_wide_as_its_health()
+    public void Health_bars_are_drawn_above_each_enemy_as_wide_as_its_health_and_leave_no_texture_behind()
     {
         Enemy<MouseControllerboss>("Moveableboss").bossattack = 26;
         Enemy<MouseControllerorc>("Movableorc").orcattk = 50;
@@ -240,6 +240,8 @@ public class JobTests
         Engine.Frame();
 
         Assert.Equal(new List<Rect> { new Rect(350, 218, 74, 5), new Rect(350, 208, 70, 5), new Rect(350, 168, 112, 5) }, GUI.boxes);
+        Engine.Frame();
+        Assert.Equal(0, Texture2D.live);
     }
 
     [Fact]
@@ -300,8 +302,8 @@ public class JobTests
 
         Vector3 position = background.transform.position;
         Assert.Equal(0.2f, position.x, 4);
-        Assert.Equal(-0.1f, position.y, 4);
-        Assert.Equal(-0.1f, position.z, 4);
+        Assert.Equal(0.096f, position.y, 4);
+        Assert.Equal(-0.002f, position.z, 4);
     }
 
     [Fact]

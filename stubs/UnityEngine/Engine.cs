@@ -71,6 +71,8 @@ namespace UnityEngine
 
     public class Texture2D : Object
     {
+        /// <summary>Textures made and not yet destroyed.</summary>
+        public static int live;
         readonly int width;
         readonly Color[] pixels;
 
@@ -78,6 +80,7 @@ namespace UnityEngine
         {
             this.width = width;
             pixels = new Color[width * height];
+            live++;
         }
 
         public void SetPixel(int x, int y, Color color) => pixels[y * width + x] = color;
@@ -106,6 +109,7 @@ namespace UnityEngine
             GUI.boxes.Clear();
             Time.time = 0;
             Application.loadedLevelName = null;
+            Texture2D.live = 0;
         }
 
         public static void Frame()
@@ -122,7 +126,11 @@ namespace UnityEngine
             List<(IEnumerator routine, float due)> waking = coroutines.FindAll(c => c.due <= Time.time);
             coroutines.RemoveAll(c => c.due <= Time.time);
             waking.ForEach(c => Resume(c.routine));
-            destroys.FindAll(d => d.due <= Time.time).ForEach(d => objects.Remove(d.obj as GameObject));
+            destroys.FindAll(d => d.due <= Time.time).ForEach(d =>
+            {
+                objects.Remove(d.obj as GameObject);
+                Texture2D.live -= d.obj is Texture2D ? 1 : 0;
+            });
             destroys.RemoveAll(d => d.due <= Time.time);
         }
 
