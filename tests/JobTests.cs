@@ -240,7 +240,6 @@ public class JobTests
         Engine.Frame();
 
         Assert.Equal(new List<Rect> { new Rect(350, 218, 74, 5), new Rect(350, 208, 70, 5), new Rect(350, 168, 112, 5) }, GUI.boxes);
-        Engine.Frame();
         Assert.Equal(0, Texture2D.live);
     }
 
