@@ -85,8 +85,7 @@ public class MouseControllerboss : MonoBehaviour {
 
         // Runs every frame and needs an object tagged "idplay" carrying a player component, or
         // this throws.
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
 
         
 
@@ -153,8 +152,7 @@ public class MouseControllerboss : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
 
 
         if (other.gameObject.name == "Idle") {

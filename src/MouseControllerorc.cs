@@ -78,8 +78,7 @@ public class MouseControllerorc : MonoBehaviour {
             transform.position = Vector3.Lerp(pos1, pos2, Mathf.PingPong(Time.time * sp, 1));
         }
 
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
         isattk = player.animplay;
        
 
@@ -157,8 +156,7 @@ public class MouseControllerorc : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
 
 
         if (other.gameObject.name == "Idle") {

@@ -77,8 +77,7 @@ public class MouseControllerorcboss : MonoBehaviour {
             transform.position = Vector3.Lerp(pos1, pos2, Mathf.PingPong(Time.time * sp, 1));
         }
 
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
         isattk = player.animplay;
        
 
@@ -148,8 +147,7 @@ public class MouseControllerorcboss : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
 
 
         if (other.gameObject.name == "Idle") {

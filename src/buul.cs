@@ -48,9 +48,8 @@ public class buul : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
 
-        GameObject chat = GameObject.FindWithTag("idplay");
         // Needs an object tagged "idplay" with a player component.
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
 
         if (other.gameObject.CompareTag("Moveable"))
         {
@@ -62,12 +61,8 @@ public class buul : MonoBehaviour
             // A negative sp makes the PingPong input shrink, so the dying enemy's patrol runs
             // backward.
             mouse.sp = -0.3f;
-            Animator animator = other.gameObject.GetComponent<Animator>();
-
-            BoxCollider2D col = other.gameObject.GetComponent<BoxCollider2D>();
-
-            animator.SetBool("dedkadoo", true);
-            col.enabled = false;
+            other.gameObject.GetComponent<Animator>().SetBool("dedkadoo", true);
+            other.gameObject.GetComponent<BoxCollider2D>().enabled = false;
 
             istr = true;
 

@@ -49,8 +49,7 @@ public class buulboss : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        GameObject chat = GameObject.FindWithTag("idplay");
-        player player = chat.GetComponent<player>();
+        player player = GameObject.FindWithTag("idplay").GetComponent<player>();
 
         if (other.gameObject.CompareTag("Moveableboss"))
         {
