@@ -20,7 +20,7 @@ public class MouseControllerboss : MonoBehaviour {
     public int bossattack = 1;
     private bool isattk;
     private bool iss;
-    private UnityEngine.UI.Text gtt;
+    private UnityEngine.UI.Text heartText;
     private AudioSource danger;
     private Animator myan;
     private GameObject thebull;
@@ -33,11 +33,11 @@ public class MouseControllerboss : MonoBehaviour {
    public Sprite[] sprite;
     
     private AudioSource attau;
-    private AudioSource dedorc;
+    private AudioSource deathSound;
     public AudioClip adatt;
     public AudioClip added;
-    private int playsndorc;
-    private int attk;
+    private int deathSoundCount;
+    private int deathHits;
     // 시작할 때 호출됩니다.
     void Start()
     {
@@ -45,12 +45,12 @@ public class MouseControllerboss : MonoBehaviour {
         spdef = sp;
         targetPosition = transform.position;
         animator = GetComponent<Animator>();
-        gtt = GetComponent<UnityEngine.UI.Text>();
+        heartText = GetComponent<UnityEngine.UI.Text>();
         // Overwrites the value from the line above, so the heart counter must be a scene object
         // named "Textheart" or Start throws.
-        gtt = GameObject.Find("Textheart").GetComponent<UnityEngine.UI.Text>();
+        heartText = GameObject.Find("Textheart").GetComponent<UnityEngine.UI.Text>();
         myan= GetComponent<Animator>();
-        playsndorc = 0;
+        deathSoundCount = 0;
     }
 
     IEnumerator Startcreate()
@@ -66,7 +66,7 @@ public class MouseControllerboss : MonoBehaviour {
 
         // All three fields get the same AudioSource, so each Play call restarts that one source.
         attau = GetComponent<AudioSource>();
-        dedorc = GetComponent<AudioSource>();
+        deathSound = GetComponent<AudioSource>();
         danger = GetComponent<AudioSource>();
     }
 
@@ -112,11 +112,11 @@ public class MouseControllerboss : MonoBehaviour {
         // first value of 1 plays the sound.
         if (buulboss.isbossded )
         {
-             playsndorc++;
-            if (playsndorc == 1 && !gamehandler.issound )
+             deathSoundCount++;
+            if (deathSoundCount == 1 && !gamehandler.issound )
             {
-                dedorc.PlayOneShot(added);
-                dedorc.Play();
+                deathSound.PlayOneShot(added);
+                deathSound.Play();
             }
         }
 
@@ -160,7 +160,7 @@ public class MouseControllerboss : MonoBehaviour {
             // Each contact costs one heart and pushes the player 3 units away, opposite to where
             // player.facer says it faces.
             player.heart -= 1;
-            gtt.text = player.heart.ToString();
+            heartText.text = player.heart.ToString();
             if (player.facer)
             {
                 other.gameObject.transform.position = new Vector3(other.gameObject.transform.position.x - 3, other.gameObject.transform.position.y, other.gameObject.transform.position.z);
@@ -204,12 +204,12 @@ public class MouseControllerboss : MonoBehaviour {
                 {
                     gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     
-                    // attk counts death hits so the death sound plays only on the first.
-                    attk++;
-                    if (attk == 1 && !gamehandler.issound )
+                    // Counted so that only the first death hit plays the death sound.
+                    deathHits++;
+                    if (deathHits == 1 && !gamehandler.issound )
                     {
-                        dedorc.PlayOneShot(added);
-                        dedorc.Play();
+                        deathSound.PlayOneShot(added);
+                        deathSound.Play();
                     }
                     GetComponent<Animator>().SetBool("dedkadoo", true);
                     // The 5 second delay lets the "dedkadoo" animation play before removal.

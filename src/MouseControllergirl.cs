@@ -19,7 +19,7 @@ public class MouseControllergirl : MonoBehaviour {
     public float spdef;
     private bool isattk;
     private bool iss;
-    private UnityEngine.UI.Text gtt;
+    private UnityEngine.UI.Text heartText;
     private AudioSource danger;
     private Animator myan;
     private GameObject thebull;
@@ -28,7 +28,7 @@ public class MouseControllergirl : MonoBehaviour {
     public bool isCreated = false;
     public GameObject prefeb;
     public bool isvis = false;
-    private GameObject cagee;
+    private GameObject cageObject;
     // 시작할 때 호출됩니다.
     void Start()
     {
@@ -36,7 +36,7 @@ public class MouseControllergirl : MonoBehaviour {
         targetPosition = transform.position;
         animator = GetComponent<Animator>();
         // Needs a scene object named "cage", otherwise the trigger below throws on contact.
-        cagee= GameObject.Find("cage");
+        cageObject= GameObject.Find("cage");
     }
 
     IEnumerator Startcreate()
@@ -95,7 +95,7 @@ public class MouseControllergirl : MonoBehaviour {
         {
             // Moves the cage 3 units to the right of the girl when the player touches her after
             // the boss dies.
-            cagee.transform.position = new Vector3(transform.position.x + 3, transform.position.y, transform.position.z);
+            cageObject.transform.position = new Vector3(transform.position.x + 3, transform.position.y, transform.position.z);
 
 
         }

@@ -18,7 +18,7 @@ public class MouseControllerorc : MonoBehaviour {
     public float spdef;
     private bool isattk;
     private bool iss;
-    private UnityEngine.UI.Text gtt;
+    private UnityEngine.UI.Text heartText;
     private AudioSource danger;
     private Animator myan;
     private GameObject thebull;
@@ -28,24 +28,24 @@ public class MouseControllerorc : MonoBehaviour {
     public GameObject prefeb;
     public bool isvis = false;
     private AudioSource attau;
-    private AudioSource dedorc;
+    private AudioSource deathSound;
     public AudioClip adatt;
     public AudioClip added;
     public int orcattk;
-    private int playsndorc;
-    private int attk;
+    private int deathSoundCount;
+    private int deathHits;
     // 시작할 때 호출됩니다.
     void Start()
     {
-        attk = 0;
+        deathHits = 0;
         spdef = sp;
         targetPosition = transform.position;
         animator = GetComponent<Animator>();
-        gtt = GetComponent<UnityEngine.UI.Text>();
+        heartText = GetComponent<UnityEngine.UI.Text>();
         // Requires a scene object named "Textheart"; the assignment above is discarded.
-        gtt = GameObject.Find("Textheart").GetComponent<UnityEngine.UI.Text>();
+        heartText = GameObject.Find("Textheart").GetComponent<UnityEngine.UI.Text>();
         myan= GetComponent<Animator>();
-        playsndorc = 0;
+        deathSoundCount = 0;
     }
 
     IEnumerator Startcreate()
@@ -61,7 +61,7 @@ public class MouseControllerorc : MonoBehaviour {
 
         // All three fields share one AudioSource, so sounds cut each other off.
         attau = GetComponent<AudioSource>();
-        dedorc = GetComponent<AudioSource>();
+        deathSound = GetComponent<AudioSource>();
         danger = GetComponent<AudioSource>();
     }
 
@@ -111,11 +111,11 @@ public class MouseControllerorc : MonoBehaviour {
         {
 
 
-            playsndorc++;
-            if (playsndorc == 1 && !gamehandler.issound)
+            deathSoundCount++;
+            if (deathSoundCount == 1 && !gamehandler.issound)
             {
-                dedorc.PlayOneShot(added);
-                dedorc.Play();
+                deathSound.PlayOneShot(added);
+                deathSound.Play();
             }
 
 
@@ -163,7 +163,7 @@ public class MouseControllerorc : MonoBehaviour {
             danger.Play();
             // One heart per contact with a 3 unit knockback away from the facing direction.
             player.heart -= 1;
-            gtt.text = player.heart.ToString();
+            heartText.text = player.heart.ToString();
             if (player.facer)
             {
                 other.gameObject.transform.position = new Vector3(other.gameObject.transform.position.x - 3, other.gameObject.transform.position.y, other.gameObject.transform.position.z);
@@ -208,11 +208,11 @@ public class MouseControllerorc : MonoBehaviour {
                     
                     // Only the first death hit plays the sound; later triggers before Destroy
                     // still come through here.
-                    attk++;
-                    if (attk == 1 && !gamehandler.issound )
+                    deathHits++;
+                    if (deathHits == 1 && !gamehandler.issound )
                     {
-                        dedorc.PlayOneShot(added);
-                        dedorc.Play();
+                        deathSound.PlayOneShot(added);
+                        deathSound.Play();
                     }
                     GetComponent<Animator>().SetBool("dedkadoo", true);
                     // The 5 second delay leaves time for the death animation.

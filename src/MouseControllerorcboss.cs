@@ -18,7 +18,7 @@ public class MouseControllerorcboss : MonoBehaviour {
     public float spdef;
     private bool isattk;
     private bool iss;
-    private UnityEngine.UI.Text gtt;
+    private UnityEngine.UI.Text heartText;
     private AudioSource danger;
     private Animator myan;
     private GameObject thebull;
@@ -28,24 +28,24 @@ public class MouseControllerorcboss : MonoBehaviour {
     public GameObject prefeb;
     public bool isvis = false;
     private AudioSource attau;
-    private AudioSource dedorc;
+    private AudioSource deathSound;
     public AudioClip adatt;
     public AudioClip added;
     public int orcattk;
-    private int playsndorc;
-    private int attk;
+    private int deathSoundCount;
+    private int deathHits;
     // 시작할 때 호출됩니다.
     void Start()
     {
-        attk = 0;
+        deathHits = 0;
         spdef = sp;
         targetPosition = transform.position;
         animator = GetComponent<Animator>();
-        gtt = GetComponent<UnityEngine.UI.Text>();
+        heartText = GetComponent<UnityEngine.UI.Text>();
         // Needs the "Textheart" object; the GetComponent result above is replaced.
-        gtt = GameObject.Find("Textheart").GetComponent<UnityEngine.UI.Text>();
+        heartText = GameObject.Find("Textheart").GetComponent<UnityEngine.UI.Text>();
         myan= GetComponent<Animator>();
-        playsndorc = 0;
+        deathSoundCount = 0;
     }
 
     IEnumerator Startcreate()
@@ -61,7 +61,7 @@ public class MouseControllerorcboss : MonoBehaviour {
 
         // One AudioSource serves all three roles.
         attau = GetComponent<AudioSource>();
-        dedorc = GetComponent<AudioSource>();
+        deathSound = GetComponent<AudioSource>();
         danger = GetComponent<AudioSource>();
     }
 
@@ -106,11 +106,11 @@ public class MouseControllerorcboss : MonoBehaviour {
         if (cage.isdedorc)
         {
            
-             playsndorc++;
-            if (playsndorc == 1 && !gamehandler.issound)
+             deathSoundCount++;
+            if (deathSoundCount == 1 && !gamehandler.issound)
             {
-                dedorc.PlayOneShot(added);
-                dedorc.Play();
+                deathSound.PlayOneShot(added);
+                deathSound.Play();
             }
            
         }
@@ -154,7 +154,7 @@ public class MouseControllerorcboss : MonoBehaviour {
             danger.Play();
             // One heart and a 3 unit knockback per contact.
             player.heart -= 1;
-            gtt.text = player.heart.ToString();
+            heartText.text = player.heart.ToString();
             if (player.facer)
             {
                 other.gameObject.transform.position = new Vector3(other.gameObject.transform.position.x - 3, other.gameObject.transform.position.y, other.gameObject.transform.position.z);
@@ -197,16 +197,16 @@ public class MouseControllerorcboss : MonoBehaviour {
                     gameObject.GetComponent<BoxCollider2D>().enabled = false;
                     
                     // Guards the death sound to the first death hit.
-                    attk++;
-                    if (attk == 1 && !gamehandler.issound )
+                    deathHits++;
+                    if (deathHits == 1 && !gamehandler.issound )
                     {
-                        dedorc.PlayOneShot(added);
-                        dedorc.Play();
+                        deathSound.PlayOneShot(added);
+                        deathSound.Play();
                     }
                     // Frees the girl; the same flag is read by MouseControllergirl. The sound is
                     // counted as played so that Update does not play it again.
                     cage.isdedorc = true;
-                    playsndorc = 1;
+                    deathSoundCount = 1;
                     GetComponent<Animator>().SetBool("dedkadoo", true);
                     // Destroyed 5 seconds later so the death animation can finish.
                     Destroy(gameObject, 5f);
