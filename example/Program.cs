@@ -66,13 +66,13 @@ credits.t3 = new GameObject("t3").AddComponent<Text>();
 credits.t4 = new GameObject("t4").AddComponent<Text>();
 
 Frames(1.9f);
-Console.WriteLine($"1. patrol after {Time.time:0.00} s: enemy at {enemy.transform.position}, boss at {boss.transform.position}"
+Console.WriteLine($"patrol after {Time.time:0.00} s: enemy at {enemy.transform.position}, boss at {boss.transform.position}"
     + $" lookRight {boss.lookRight} scale.x {boss.transform.localScale.x} special {Anim(boss).GetTriggerCount("special")},"
     + $" orc at {orc.transform.position} speed {Anim(orc).GetFloat("speed"):0.00}, orc boss at {orcboss.transform.position}");
-Console.WriteLine($"8. background eased to {background.transform.position} behind the player at {idle.transform.position}");
+Console.WriteLine($"background eased to {background.transform.position} behind the player at {idle.transform.position}");
 
 Engine.Touch(orc.gameObject, idle);
-Console.WriteLine($"2. orc touched the player: hearts {hero.heart}, Textheart \"{heartText.text}\", player pushed to {idle.transform.position}");
+Console.WriteLine($"orc touched the player: hearts {hero.heart}, Textheart \"{heartText.text}\", player pushed to {idle.transform.position}");
 
 hero.isdd = true;
 while (orc2.GetComponent<BoxCollider2D>().enabled)
@@ -80,20 +80,20 @@ while (orc2.GetComponent<BoxCollider2D>().enabled)
     Engine.Touch(idle, orc2.gameObject);
 }
 hero.isdd = false;
-Console.WriteLine($"3. melee on orc2: orcattk {orc2.orcattk}, collider {orc2.GetComponent<BoxCollider2D>().enabled},"
+Console.WriteLine($"melee on orc2: orcattk {orc2.orcattk}, collider {orc2.GetComponent<BoxCollider2D>().enabled},"
     + $" dedkadoo {Anim(orc2).GetBool("dedkadoo")}, death sounds {orc2.GetComponent<AudioSource>().oneShots}, player hearts {hero.heart}");
 Frames(5.1f);
 Console.WriteLine($"   5 s later orc2 is in the scene: {GameObject.Find("orc2") != null}");
 
 Engine.Frame();
-Console.WriteLine("5. bars drawn: " + string.Join(", ", GUI.boxes.Select(b => $"width {b.width} at y {b.y}"))
+Console.WriteLine("bars drawn: " + string.Join(", ", GUI.boxes.Select(b => $"width {b.width} at y {b.y}"))
     + $"; bar textures not destroyed: {Texture2D.live}");
 
 menu.sound();
 Engine.Touch(shot.gameObject, enemy.gameObject);
-Console.WriteLine($"9. sound off ({gamehandler.issound}): buul's kill played {heroSound.plays} player sounds");
+Console.WriteLine($"sound off ({gamehandler.issound}): buul's kill played {heroSound.plays} player sounds");
 menu.sound();
-Console.WriteLine($"4. buul hit the enemy: isCreated {hero.isCreated}, sp {enemy.sp}, dedkadoo {Anim(enemy).GetBool("dedkadoo")},"
+Console.WriteLine($"buul hit the enemy: isCreated {hero.isCreated}, sp {enemy.sp}, dedkadoo {Anim(enemy).GetBool("dedkadoo")},"
     + $" collider {enemy.GetComponent<BoxCollider2D>().enabled}");
 Frames(1.1f);
 Console.WriteLine($"   1 s later: buul in the scene {GameObject.Find("buul") != null}, enemy sprite shown {enemy.GetComponent<SpriteRenderer>().enabled}");
@@ -103,22 +103,22 @@ while (boss.GetComponent<BoxCollider2D>().enabled)
     Engine.Touch(bossShot.gameObject, boss.gameObject);
 }
 Frames(0.1f);
-Console.WriteLine($"   buulboss: bossattack {boss.bossattack}, player sounds {heroSound.plays}, isbossded {buulboss.isbossded},"
+Console.WriteLine($"buulboss: bossattack {boss.bossattack}, player sounds {heroSound.plays}, isbossded {buulboss.isbossded},"
     + $" boss death sounds {boss.GetComponent<AudioSource>().oneShots}, buulboss velocity ({bossShot.GetComponent<Rigidbody2D>().velocity.x}, 0)");
 
 while (orcboss.GetComponent<BoxCollider2D>().enabled)
 {
     Engine.Touch(orcbossShot.gameObject, orcboss.gameObject);
 }
-Console.WriteLine($"   buulorcboss: orcattk {orcboss.orcattk}, dedkadoo {Anim(orcboss).GetBool("dedkadoo")}, cage.isdedorc {cage.isdedorc}");
+Console.WriteLine($"buulorcboss: orcattk {orcboss.orcattk}, dedkadoo {Anim(orcboss).GetBool("dedkadoo")}, cage.isdedorc {cage.isdedorc}");
 
 Engine.Frame();
 Engine.Touch(idle, girl);
-Console.WriteLine($"6. girl is a trigger {girl.GetComponent<BoxCollider2D>().isTrigger}; the player touched her and the cage moved to {cageObject.transform.position}");
+Console.WriteLine($"girl is a trigger {girl.GetComponent<BoxCollider2D>().isTrigger}; the player touched her and the cage moved to {cageObject.transform.position}");
 
 menu.about();
 Frames(1);
-Console.WriteLine($"7. credits: level \"{Application.loadedLevelName}\", t1 scrolled to {credits.t1.transform.position}, t4 to {credits.t4.transform.position}");
+Console.WriteLine($"credits: level \"{Application.loadedLevelName}\", t1 scrolled to {credits.t1.transform.position}, t4 to {credits.t4.transform.position}");
 credits.exitabout();
 Console.WriteLine($"   exitabout: isabout {gamehandler.isabout}, level \"{Application.loadedLevelName}\"");
 
@@ -126,7 +126,7 @@ while (hero.heart > 0)
 {
     Engine.Touch(orc.gameObject, idle);
 }
-Console.WriteLine($"2. at 0 hearts: sprite {idle.GetComponent<SpriteRenderer>().enabled}, collider {idle.GetComponent<Collider2D>().enabled},"
+Console.WriteLine($"at 0 hearts: sprite {idle.GetComponent<SpriteRenderer>().enabled}, collider {idle.GetComponent<Collider2D>().enabled},"
     + $" kinematic {idle.GetComponent<Rigidbody2D>().isKinematic}, orc sounds {orc.GetComponent<AudioSource>().plays}");
 
 while (orc.GetComponent<BoxCollider2D>().enabled)
@@ -134,7 +134,7 @@ while (orc.GetComponent<BoxCollider2D>().enabled)
     Engine.Touch(orcShot.gameObject, orc.gameObject);
 }
 Engine.Frame();
-Console.WriteLine($"4. buulorc: orcattk {orc.orcattk}, isorcded {buulorc.isorcded}, player.orcattk {player.orcattk}, orc death sounds {orc.GetComponent<AudioSource>().oneShots}");
+Console.WriteLine($"buulorc: orcattk {orc.orcattk}, isorcded {buulorc.isorcded}, player.orcattk {player.orcattk}, orc death sounds {orc.GetComponent<AudioSource>().oneShots}");
 
 T Enemy<T>(string name, string tag) where T : MonoBehaviour, new()
 {

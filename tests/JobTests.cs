@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The jobs of ../shared/JOBS.md, each driven through the game's scripts by the stand-in engine. The
+// The game's jobs, each driven through the game's scripts by the stand-in engine. The
 // game's flags are static and the engine keeps one scene, so every test starts from an empty one.
 public class JobTests
 {
