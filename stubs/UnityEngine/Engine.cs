@@ -126,11 +126,8 @@ namespace UnityEngine
             List<(IEnumerator routine, float due)> waking = coroutines.FindAll(c => c.due <= Time.time);
             coroutines.RemoveAll(c => c.due <= Time.time);
             waking.ForEach(c => Resume(c.routine));
-            destroys.FindAll(d => d.due <= Time.time).ForEach(d =>
-            {
-                objects.Remove(d.obj as GameObject);
-                Texture2D.live -= d.obj is Texture2D ? 1 : 0;
-            });
+            destroys.FindAll(d => d.due <= Time.time).ForEach(d => objects.Remove(d.obj as GameObject));
+            Texture2D.live -= destroys.Count(d => d.due <= Time.time && d.obj is Texture2D);
             destroys.RemoveAll(d => d.due <= Time.time);
         }
 
